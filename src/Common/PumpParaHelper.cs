@@ -508,8 +508,7 @@ namespace Elnotra.Common
         public static double CalculateE2(double Q, double H, double P, double midu, double gavity)
         {
             P = P * 1000;
-            // The head is scaled by 1000/g using ConstantParas.g, not the gavity argument.
-            H = H * 1000 / ConstantParas.g;     //mH2O to Pa
+            H = H * 1000 / gavity;              //mH2O to Pa
             Q = Q / 1000;                       //L/S到m3/s
             double ee = 0;
             if (P < 0.1)
@@ -544,8 +543,7 @@ namespace Elnotra.Common
         /// <param name="gavity">重力加速度 m/s2</param>
         public static double CalculateP2(double Q, double H, double E, double midu, double gavity)
         {
-            // The head is scaled with the gavity argument, and the conversion differs from the one
-            // in CalculateE2.
+            // The head is scaled with the gavity argument, the same as in CalculateE2.
             H = H * 1000 / gavity;              //mH2O to Pa
             E = E / 100;
             Q = Q / 1000;                       //L/S到m3/s
