@@ -131,9 +131,9 @@ namespace Elnotra.Common
                         y0 = singleeff[qidx - 2];
                         break;
                     case (int)eCalcPumpType.多级离心泵:                      
-                        // With 26 entries, flows beyond 2000 m3/h are evaluated at the last three
-                        // multistage points.
-                        if (qidx >= multieff.Length) { qidx = multieff.Length - 1; }
+                        // With 26 entries multieff ends at 3000 m3/h, so higher flows are
+                        // extrapolated from its last three points, with x taken at the same index.
+                        if (qidx >= multieff.Length) { qidx = multieff.Length - 1; x2 = effq[qidx]; x1 = effq[qidx - 1]; x0 = effq[qidx - 2]; }
                         y2 = multieff[qidx];
                         y1 = multieff[qidx - 1];
                         y0 = multieff[qidx - 2];
@@ -336,12 +336,11 @@ namespace Elnotra.Common
         /// <returns>mm</returns>
         public static double GetRecommendD2(double Q, double H, double n, int iPumpType)
         {
-            double Ns = CalculateNs(Q, H, n);
-
             double qidxf = 0;
-            // A double-suction impeller is sized on half the flow.
+            // A double-suction impeller is sized on half the flow, and so is its Ns.
             if (iPumpType == (int)eCalcPumpType.双吸离心泵) { qidxf = Q / 2; }
             else { qidxf = Q; }
+            double Ns = CalculateNs(qidxf, H, n);
 
             // Diameter coefficient scaled by (Ns/100)^-0.5. Example: Ns=100 gives z=9.35.
             double z = 9.35 * Math.Pow((Ns / 100), -0.5);
@@ -361,11 +360,11 @@ namespace Elnotra.Common
         /// <returns>mH2O</returns>
         public static double GetRecommendNPSHr(double Q, double H, double n, int iPumpType)
         {
-            double qidxf = 0.0;
-            double Ns = CalculateNs(Q, H, n);
+            double qidxf = Q;
             if (iPumpType == (int)eCalcPumpType.双吸离心泵) { qidxf = Q / 2; }
-            // NPSHr = 216e-6 * Ns^(4/3) * H. Example: Ns=100, H=50 gives about 5.0 m. qidxf is
-            // computed but does not enter the result.
+            double Ns = CalculateNs(qidxf, H, n);
+            // NPSHr = 216e-6 * Ns^(4/3) * H. Example: Ns=100, H=50 gives about 5.0 m. A
+            // double-suction pump takes Ns from half the flow.
             double z = Math.Pow(Ns, 1.3333) * 216.0 / 1000000.0;
             double NPSHr = z * H;
 

@@ -53,13 +53,14 @@ namespace Elnotra.Tests
         public void RecommendedD2SizesDoubleSuctionOnHalfTheFlow()
         {
             Assert.Equal(228.87660, PumpParaHelper.GetRecommendD2(360, 50, 2900, 1), 4);
-            Assert.Equal(181.70146, PumpParaHelper.GetRecommendD2(360, 50, 2900, 3), 4);
+            Assert.Equal(228.87660, PumpParaHelper.GetRecommendD2(720, 50, 2900, 3), 4);
         }
 
         [Fact]
         public void RecommendedNPSHr()
         {
             Assert.Equal(10.8135, PumpParaHelper.GetRecommendNPSHr(360, 50, 2900, 1), 4);
+            Assert.Equal(10.8135, PumpParaHelper.GetRecommendNPSHr(720, 50, 2900, 3), 4);
         }
 
         [Fact]
