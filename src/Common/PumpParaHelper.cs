@@ -93,7 +93,6 @@ namespace Elnotra.Common
             }
             else if (qp0 >= 1.5 && qp0 <= MaxEffQ)
             {
-                qidx = 0;
                 // Finds the first table flow greater than qp0, so qp0 lies between effq[qidx-1]
                 // and effq[qidx]. If no entry is larger, qidx ends at effq.Length and is pulled
                 // back below.
@@ -375,8 +374,7 @@ namespace Elnotra.Common
         {
             // Ns = 3.65*n*sqrt(Q[m3/s])/H^0.75. Example: Q=360 m3/h, H=50 m, n=2900 gives about
             // 177. H=0 makes this infinite.
-            var tmp = 3.65 * n * Math.Sqrt(Q / 3600) / Math.Pow(H, 0.75);
-            return tmp;
+            return 3.65 * n * Math.Sqrt(Q / 3600) / Math.Pow(H, 0.75);
         }
 
         public static decimal CalculateNs(decimal Q, decimal H, decimal n)
@@ -390,9 +388,7 @@ namespace Elnotra.Common
 
         public static double CalculateNs(RatedParas para, double n)
         {
-            var tmp = 3.65 * n * Math.Sqrt(para.Q / 3600) / Math.Pow(para.H, 0.75);
-            return tmp;
-
+            return 3.65 * n * Math.Sqrt(para.Q / 3600) / Math.Pow(para.H, 0.75);
         }
 
         /// <summary>
