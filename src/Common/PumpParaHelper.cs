@@ -398,9 +398,9 @@ namespace Elnotra.Common
         /// <param name="H">m</param>
         /// <param name="P">kW</param>
         /// <param name="midu">kg/m3</param>
-        /// <param name="gavity">m/s2</param>
+        /// <param name="gravity">m/s2</param>
         /// <returns>%</returns>
-        public static double CalculateE(double Q, double H, double P, double midu, double gavity)
+        public static double CalculateE(double Q, double H, double P, double midu, double gravity)
         {
             // Power is converted from kW to W and flow from m3/h to m3/s, so the ratio is a
             // fraction that becomes a percentage.
@@ -414,7 +414,7 @@ namespace Elnotra.Common
             }
             else
             {
-                ee = midu * gavity * Q * H / P;
+                ee = midu * gravity * Q * H / P;
             }
             return Math.Round(ee * 100, 2);
         }
@@ -440,8 +440,8 @@ namespace Elnotra.Common
         /// <param name="H">扬程 m</param>
         /// <param name="E">效率 </param>
         /// <param name="midu"> 流体密度kg/m3</param>
-        /// <param name="gavity">重力加速度 m/s2</param>
-        public static double CalculateP(double Q, double H, double E, double midu, double gavity)
+        /// <param name="gravity">重力加速度 m/s2</param>
+        public static double CalculateP(double Q, double H, double E, double midu, double gravity)
         {
             // Efficiency arrives as a percent. Values under 1% return 0 power instead of a huge
             // one.
@@ -454,7 +454,7 @@ namespace Elnotra.Common
             }
             else
             {
-                pp = midu * gavity * Q * H / E;
+                pp = midu * gravity * Q * H / E;
             }
             // Rounding decimals fall as power grows: 4 below 2 kW, 3 below 30, 2 below 100, else
             // 1.
@@ -498,12 +498,12 @@ namespace Elnotra.Common
         /// <param name="H">mH2O</param>
         /// <param name="P">kW</param>
         /// <param name="midu">kg/m3</param>
-        /// <param name="gavity">m/s2</param>
+        /// <param name="gravity">m/s2</param>
         /// <returns>%</returns>
-        public static double CalculateE2(double Q, double H, double P, double midu, double gavity)
+        public static double CalculateE2(double Q, double H, double P, double midu, double gravity)
         {
             P = P * 1000;
-            H = H * 1000 / gavity;              //mH2O to Pa
+            H = H * 1000 / gravity;              //mH2O to Pa
             Q = Q / 1000;                       //L/S到m3/s
             double ee = 0;
             if (P < 0.1)
@@ -512,7 +512,7 @@ namespace Elnotra.Common
             }
             else
             {
-                ee = midu * gavity * Q * H / P;
+                ee = midu * gravity * Q * H / P;
             }
             return Math.Round(ee * 100, 2);
         }
@@ -535,11 +535,11 @@ namespace Elnotra.Common
         /// <param name="H"> mH2O</param>
         /// <param name="E">效率 </param>
         /// <param name="midu"> 流体密度kg/m3</param>
-        /// <param name="gavity">重力加速度 m/s2</param>
-        public static double CalculateP2(double Q, double H, double E, double midu, double gavity)
+        /// <param name="gravity">重力加速度 m/s2</param>
+        public static double CalculateP2(double Q, double H, double E, double midu, double gravity)
         {
-            // The head is scaled with the gavity argument, the same as in CalculateE2.
-            H = H * 1000 / gavity;              //mH2O to Pa
+            // The head is scaled with the gravity argument, the same as in CalculateE2.
+            H = H * 1000 / gravity;              //mH2O to Pa
             E = E / 100;
             Q = Q / 1000;                       //L/S到m3/s
             double pp = 0;
@@ -549,7 +549,7 @@ namespace Elnotra.Common
             }
             else
             {
-                pp = midu * gavity * Q * H / E;
+                pp = midu * gravity * Q * H / E;
             }
 
             if (pp / 1000 < 2)
