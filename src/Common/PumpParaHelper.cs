@@ -779,12 +779,12 @@ namespace Elnotra.Model
             return new OtherParas4LxpSub(strParas);
         }
 
-        public static string ToDsString(OtherParas4LxpSub ratedParas)
+        public static string ToDsString(OtherParas4LxpSub paras)
         {
-            if (ratedParas == null) { return null; }
+            if (paras == null) { return null; }
             // A null NPSH is written as an empty field so that the reader above maps it back to
             // null.
-            return string.Join(",", ratedParas.Code, ratedParas.Q.ToString(), ratedParas.H.ToString(), ratedParas.E.ToString(), ratedParas.P.ToString(), ratedParas.NPSH.HasValue ? ratedParas.NPSH.ToString() : "");
+            return string.Join(",", paras.Code, paras.Q.ToString(), paras.H.ToString(), paras.E.ToString(), paras.P.ToString(), paras.NPSH.HasValue ? paras.NPSH.ToString() : "");
         }
 
     }
@@ -879,12 +879,12 @@ namespace Elnotra.Model
             if (string.IsNullOrEmpty(strParas)) { return null; }
             return new OtherParas4LxpRange(strParas);
         }
-        public static string ToDsString(OtherParas4LxpRange ratedParas)
+        public static string ToDsString(OtherParas4LxpRange paras)
         {
-            if (ratedParas == null) { return null; }
+            if (paras == null) { return null; }
             // Field order must match the string constructor: the flag, the max point, then the min
             // point.
-            return string.Join(",", Flag, ratedParas.MaxPtQ.ToString(), ratedParas.MaxPtH.ToString(), ratedParas.MaxPtE.ToString(), ratedParas.MaxPtP.ToString(), ratedParas.MaxPtNPSH.ToString(), ratedParas.MinPtQ.ToString(), ratedParas.MinPtH.ToString(), ratedParas.MinPtE.ToString(), ratedParas.MinPtP.ToString(), ratedParas.MinPtNPSH.ToString());
+            return string.Join(",", Flag, paras.MaxPtQ.ToString(), paras.MaxPtH.ToString(), paras.MaxPtE.ToString(), paras.MaxPtP.ToString(), paras.MaxPtNPSH.ToString(), paras.MinPtQ.ToString(), paras.MinPtH.ToString(), paras.MinPtE.ToString(), paras.MinPtP.ToString(), paras.MinPtNPSH.ToString());
 
         }
     }
@@ -965,10 +965,10 @@ namespace Elnotra.Model
             if (string.IsNullOrEmpty(strParas)) { return null; }
             return new OtherParas4ZlpItem(strParas);
         }
-        public static string ToDsString(OtherParas4ZlpItem ratedParas)
+        public static string ToDsString(OtherParas4ZlpItem paras)
         {
-            if (ratedParas == null) { return null; }
-            return string.Join(",", ratedParas.Degree.ToString(), ratedParas.Q.ToString(), ratedParas.H.ToString(), ratedParas.E.ToString(), ratedParas.P.ToString(), ratedParas.P_motor.ToString());
+            if (paras == null) { return null; }
+            return string.Join(",", paras.Degree.ToString(), paras.Q.ToString(), paras.H.ToString(), paras.E.ToString(), paras.P.ToString(), paras.P_motor.ToString());
 
         }
     }

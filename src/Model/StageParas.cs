@@ -85,21 +85,21 @@ namespace Elnotra.Model
         /// <summary>
         /// StageParas对象转换为字符串
         /// </summary>
-        /// <param name="ratedParas"></param>
+        /// <param name="paras"></param>
         /// <returns></returns>
-        public static string ToDsString(StageParas ratedParas)
+        public static string ToDsString(StageParas paras)
         {
             // The trailing empty element leaves a final comma, e.g. "1,30,5.5,1,20,", and the
             // parser ignores it.
-            if (ratedParas == null) return null;
+            if (paras == null) return null;
 
             //字符串序列化方便存储和读取
             return string.Join(",",
                 StageParas.schema.ToString(),
-                ratedParas.H.ToString(),
-                ratedParas.P.ToString(),
-                ratedParas.MinStageNum.ToString(),
-                ratedParas.MaxStageNum.ToString(),
+                paras.H.ToString(),
+                paras.P.ToString(),
+                paras.MinStageNum.ToString(),
+                paras.MaxStageNum.ToString(),
                 string.Empty);
         }
 
