@@ -97,7 +97,7 @@ namespace Elnotra.Model
             // Defaults are fractions of the rated flow: allowable 70%–120%, preferred 80%–120%,
             // continuous minimum 0.
             double minAQ = 0.7, maxAQ = 1.2, minPQ = 0.8, maxPQ = 1.2;
-            int dispMode = 0, dispMode1 = 1;
+            int preferDispMode = 0, allowDispMode = 1;
             double minCQ = 0;
 
             if (chartParaDict != null)
@@ -135,12 +135,12 @@ namespace Elnotra.Model
                 str = chartParaDict.GetValue("PrefDispMode");
                 if (!string.IsNullOrEmpty(str))
                 {
-                    dispMode = Convert.ToInt32(str);
+                    preferDispMode = Convert.ToInt32(str);
                 }
                 str = chartParaDict.GetValue("AllowDispMode");
                 if (!string.IsNullOrEmpty(str))
                 {
-                    dispMode1 = Convert.ToInt32(str);
+                    allowDispMode = Convert.ToInt32(str);
                 }
             }
 
@@ -151,8 +151,8 @@ namespace Elnotra.Model
             this.AllowableRegionMin = ratedQ * minAQ;
             this.AllowableRegionMax = ratedQ * maxAQ;
             this.ContinueRegionMin = ratedQ * minCQ;
-            this.PreferDisplayMode = dispMode;
-            this.AllowDisplayMode = dispMode1;
+            this.PreferDisplayMode = preferDispMode;
+            this.AllowDisplayMode = allowDispMode;
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace Elnotra.Model
         {
             BEP = ratedQ;
             double minAQ = 0.7, maxAQ = 1.2, minPQ = 0.8, maxPQ = 1.2;
-            int dispMode = 0, dispMode1 = 1;
+            int preferDispMode = 0, allowDispMode = 1;
             double minCQ = 0;
 
             if (chartParaDict != null)
@@ -201,12 +201,12 @@ namespace Elnotra.Model
                 str = chartParaDict.GetValue("PrefDispMode");
                 if (!string.IsNullOrEmpty(str))
                 {
-                    dispMode = Convert.ToInt32(str);
+                    preferDispMode = Convert.ToInt32(str);
                 }
                 str = chartParaDict.GetValue("AllowDispMode");
                 if (!string.IsNullOrEmpty(str))
                 {
-                    dispMode1 = Convert.ToInt32(str);
+                    allowDispMode = Convert.ToInt32(str);
                 }
             }
 
@@ -215,8 +215,8 @@ namespace Elnotra.Model
             this.AllowableRegionMin = ratedQ * minAQ;
             this.AllowableRegionMax = ratedQ * maxAQ;
             this.ContinueRegionMin = ratedQ * minCQ;
-            this.PreferDisplayMode = dispMode;
-            this.AllowDisplayMode = dispMode1;
+            this.PreferDisplayMode = preferDispMode;
+            this.AllowDisplayMode = allowDispMode;
         }
 
         /// <summary>
