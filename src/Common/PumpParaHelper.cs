@@ -335,17 +335,17 @@ namespace Elnotra.Common
         /// <returns>mm</returns>
         public static double GetRecommendD2(double Q, double H, double n, int iPumpType)
         {
-            double qidxf = 0;
+            double impellerQ = 0;
             // A double-suction impeller is sized on half the flow, and so is its Ns.
-            if (iPumpType == (int)eCalcPumpType.双吸离心泵) { qidxf = Q / 2; }
-            else { qidxf = Q; }
-            double Ns = CalculateNs(qidxf, H, n);
+            if (iPumpType == (int)eCalcPumpType.双吸离心泵) { impellerQ = Q / 2; }
+            else { impellerQ = Q; }
+            double Ns = CalculateNs(impellerQ, H, n);
 
             // Diameter coefficient scaled by (Ns/100)^-0.5. Example: Ns=100 gives z=9.35.
             double z = 9.35 * Math.Pow((Ns / 100), -0.5);
             // Flow is converted to m3/s and divided by rpm, and the cube-root result in metres is
             // scaled to mm. Example: Q=360, n=2900, Ns=100 gives about 312 mm.
-            double D2 = z * Math.Pow(qidxf / 3600 / n, 0.333) * 1000.0;
+            double D2 = z * Math.Pow(impellerQ / 3600 / n, 0.333) * 1000.0;
 
             return D2;
         }
@@ -359,9 +359,9 @@ namespace Elnotra.Common
         /// <returns>mH2O</returns>
         public static double GetRecommendNPSHr(double Q, double H, double n, int iPumpType)
         {
-            double qidxf = Q;
-            if (iPumpType == (int)eCalcPumpType.双吸离心泵) { qidxf = Q / 2; }
-            double Ns = CalculateNs(qidxf, H, n);
+            double impellerQ = Q;
+            if (iPumpType == (int)eCalcPumpType.双吸离心泵) { impellerQ = Q / 2; }
+            double Ns = CalculateNs(impellerQ, H, n);
             // NPSHr = 216e-6 * Ns^(4/3) * H. Example: Ns=100, H=50 gives about 5.0 m. A
             // double-suction pump takes Ns from half the flow.
             double z = Math.Pow(Ns, 1.3333) * 216.0 / 1000000.0;
